@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class Level3_complete : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	/// <summary>
+	/// Static and shared across instances; it must be exactly 16 when the trigger is entered.
+	/// </summary>
+	public static int kills = 0;
+	
+	// Select screen native width and height
+	float native_width = 1280; 
+	float native_height = 800;
+	
+	//To activate GameObj
+	public GameObject NextMenu;
+	
+	void OnTriggerEnter(){
+		
+		if (kills == 16) {
+			// Saves level 4 as unlocked before showing the next menu.
+			PlayerPrefs.SetInt("level4", 4);
+			NextMenu.SetActive(true);
+		}
+		
+	}
+}

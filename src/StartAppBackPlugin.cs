@@ -1,0 +1,24 @@
+using UnityEngine;
+using StartApp;
+
+public class StartAppBackPlugin : MonoBehaviour {
+
+		// Use this for initialization
+		void Start () {
+		StartAppWrapper.loadAd();
+		}
+
+		// Update is called once per frame
+		void Update () {
+		if(Input.GetKeyUp(KeyCode.Escape)) {
+				// True means StartApp took the back press, so the app quits only otherwise.
+				if(!StartAppWrapper.onBackPressed(gameObject.name)) {
+					exit();
+					}
+			}
+		}
+
+		void exit(){
+		Application.Quit();
+		}
+}

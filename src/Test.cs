@@ -1,0 +1,22 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Keeps this object facing player every frame; player must be assigned.
+/// </summary>
+public class Test : MonoBehaviour
+{
+    public GameObject player;
+	// Use this for initialization
+	void Start ()
+	{
+		
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+    gameObject.transform.LookAt(player.transform);
+
+	}
+}

@@ -1,0 +1,51 @@
+using UnityEngine.UI;
+using UnityEngine;
+
+
+public class Truck : MonoBehaviour
+{
+    GameObject destiny;
+
+    public GameObject Driver;
+
+    public GameObject smoke;
+
+    public GameObject Enemies;
+
+    /// <summary>
+    /// Arrival radius around the Humvee where the truck stops and releases its enemies.
+    /// </summary>
+    public float Distance;
+
+    public float Speed;
+
+    bool FirstTime;
+
+    bool Allowed;
+	
+	void Start ()
+	{
+        destiny = GameObject.Find ("Humvee");
+	}
+	
+	void Update ()
+	{
+	    // FirstTime starts false and is set true on arrival, so the unload runs once.
+	    if(!FirstTime)
+    {
+   if(Vector3.Distance(gameObject.transform.position, destiny.transform.position)> Distance)
+   {
+       gameObject.transform.LookAt(destiny.transform);
+
+            gameObject.transform.Translate(new Vector3(Vector3.forward.x,Vector3.forward.y,Vector3.forward.z) * Time.deltaTime * Speed);
+   }
+   else
+   {
+    smoke.SetActive(false);
+    Driver.SetActive(false);
+    Enemies.SetActive(true);
+    FirstTime = true;
+   }
+    }
+	}
+}

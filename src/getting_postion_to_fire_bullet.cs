@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds a reference only; nothing reads it here.
+/// </summary>
+public class getting_postion_to_fire_bullet : MonoBehaviour {
+    public GameObject GunPostion;
+
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class level3_Colliders : MonoBehaviour {
+    public GameObject Enemies;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+    /// <summary>
+    /// Any trigger entering activates Enemies; the entering collider is not checked.
+    /// </summary>
+    void OnTriggerEnter()
+    {
+        Enemies.SetActive(true);
+    }
+}

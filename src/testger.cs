@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class testger : MonoBehaviour
+{
+	void Start ()
+	{
+	}
+
+	void Update ()
+	{
+	}
+}
