@@ -20,7 +20,7 @@ public class DestroyJet : MonoBehaviour {
 		Fire.SetActive(true); //Set Fire prefab on
 		// Saved before the 3-second delay, so the value is stored even if the scene changes before
 		// the panel appears.
-		PlayerPrefs.SetInt("level3",3);
+		PlayerPrefs.SetInt("LevelThree",3);
 		StartCoroutine(LevelComplete());
 		
 	}

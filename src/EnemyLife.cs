@@ -65,6 +65,7 @@ public class EnemyLife : MonoBehaviour {
 			
 		
 			Kills.GetComponent<Level1_complete>().kills++; //Increment number of kills in level
+			Level2_Complete.kills++; Level3_complete.kills++; //Count the kill for the level 2 and 3 exits too
 			// Find returns one object with this name, whichever it meets first, not necessarily
 			// this enemy's bullet.
 			Destroy(GameObject.Find("EnemyBullet(Clone)")); //Destroy bullet
@@ -112,6 +113,7 @@ public class EnemyLife : MonoBehaviour {
 			
 		
 			Kills.GetComponent<Level1_complete>().kills++; //Increment number of kills in level
+			Level2_Complete.kills++; Level3_complete.kills++; //Count the kill for the level 2 and 3 exits too
 			Destroy(GameObject.Find("EnemyBullet(Clone)")); //Destroy bullet
 			Destroy(gameObject.GetComponent<Collider>()); //Disable enemy collider
 		    Destroy(head.GetComponent<Collider>()); //Destroy head collider
@@ -162,6 +164,7 @@ public void DestroyEnemy(){ //Makes the enemy dead
 			
 		
 			Kills.GetComponent<Level1_complete>().kills++;
+			Level2_Complete.kills++; Level3_complete.kills++; //Count the kill for the level 2 and 3 exits too
 			Destroy(GameObject.Find("EnemyBullet(Clone)"));
 			Destroy(gameObject.GetComponent<Collider>());
 		    Destroy(head.GetComponent<Collider>());

@@ -16,7 +16,7 @@ public class Glow : MonoBehaviour {
 	/// maxlight is never cleared in this class, so this branch runs every frame.
 	/// </summary>
 	void Update () {
-		glow= gameObject.GetComponent("Halo") as Light;
+		glow= gameObject.GetComponent<Light>();
 		if(maxlight){
 			glow.color= Color.red;
 		}

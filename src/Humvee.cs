@@ -229,7 +229,7 @@ using UnityEngine.UI;
             Fire.SetActive(true);
             shootflag = false;
              // Unlocks level 2 in saved prefs before the delayed completion screen appears.
-             PlayerPrefs.SetInt ("level2", 2);
+             PlayerPrefs.SetInt ("LevelTwo", 2);
             StartCoroutine(LevelComplete());
         }
     }

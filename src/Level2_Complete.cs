@@ -4,7 +4,7 @@ public class Level2_Complete : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	
+		kills = 0; //a static outlives the last run of the level
 	}
 	
 	// Update is called once per frame
@@ -14,7 +14,7 @@ public class Level2_Complete : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Static, so it is shared by every instance and keeps its count across scene loads.
+	/// Static, so it is shared by every instance; Start sets it back to 0 when the level starts.
 	/// </summary>
 	public static int kills = 0;
 
@@ -29,7 +29,7 @@ public class Level2_Complete : MonoBehaviour {
 	
 		// Needs exactly 12 kills when the trigger is entered; any other count does nothing.
 		if (kills == 12) {
-			PlayerPrefs.SetInt("level3", 3);
+			PlayerPrefs.SetInt("LevelThree", 3);
 			NextMenu.SetActive(true);
 		}
 		

@@ -4,7 +4,7 @@ public class Level3_complete : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	
+		kills = 0; //a static outlives the last run of the level
 	}
 	
 	// Update is called once per frame
@@ -28,7 +28,7 @@ public class Level3_complete : MonoBehaviour {
 		
 		if (kills == 16) {
 			// Saves level 4 as unlocked before showing the next menu.
-			PlayerPrefs.SetInt("level4", 4);
+			PlayerPrefs.SetInt("LevelFour", 4);
 			NextMenu.SetActive(true);
 		}
 		
