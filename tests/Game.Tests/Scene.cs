@@ -37,9 +37,81 @@ static class Scene {
 	}
 
 	/// <summary>
-	/// Clicks the middle of a rect laid out on the 1280x800 screen.
+	/// Clicks the middle of a rect laid out for the 1280x800 screen, or for 800x480 (the pause, death
+	/// and mission complete screens).
 	/// </summary>
-	public static void Click(Rect r) {
-		EngineHost.Click(r.x + r.width / 2, r.y + r.height / 2);
+	public static void Click(Rect r, bool for800x480 = false) {
+		float sx = for800x480 ? 1.6f : 1, sy = for800x480 ? 800f / 480 : 1;
+		EngineHost.Click((r.x + r.width / 2) * sx, (r.y + r.height / 2) * sy);
+	}
+
+	public static readonly Rect Top = new Rect(100, 100, 200, 100), Middle = new Rect(100, 300, 200, 100), Bottom = new Rect(100, 500, 200, 100);
+
+	/// <summary>
+	/// The player as the levels hold it: the touch HUD with its inventory and weapons "1Pistol" to
+	/// "6Mine", the body, the touch controls, and the pause menu and death screen (hidden).
+	/// </summary>
+	public static player_button_controls Player(float x = 0, float z = 0) {
+		GameObject p = Obj("Player", x, 0, z);
+		p.Add<Rigidbody>();
+		p.Add<BoxCollider>().size = new Vector3(1, 2, 1);
+		p.Add<vp_Inventory>();
+		p.Add<Ammo>();
+		p.Add<vp_FPInput>();
+		p.Add<vp_SimpleCrosshair>();
+		p.Add<vp_SimpleHUD>();
+		foreach (string weapon in new[] { "1Pistol", "2Revolver", "3MachineGun", "4RocketLauncher", "5Gernade", "6Mine" }) {
+			Obj(weapon, x, 1, z).transform.parent = p.transform;
+			GameObject.Find(weapon).Add<vp_FPWeapon>();
+		}
+		GameObject body = Obj("body", x, 1, z);
+		body.transform.parent = p.transform;
+		GameObject controls = Obj("Controls");
+
+		var pause = Screen<PauseMenu>("Pause", active: false);
+		pause.Player = p;
+		pause.Player_Controls = controls;
+		pause.rmb_pos = Top;
+		pause.rtb_pos = Middle;
+		pause.mm_pos = Bottom;
+		var died = Screen<PlayerDied>("Die Menu");
+		died.tag = "DieMenu";
+		died.enabled = false;
+		died.Controls = controls;
+		died.Death = new AudioClip("death");
+		died.rtb_pos = Top;
+		died.mm_pos = Middle;
+
+		var hud = p.Add<player_button_controls>();
+		hud.Playerbody = body;
+		hud.pause = pause.gameObject;
+		hud.hb_pos = new Rect(60, 20, 300, 30);
+		hud.p_pos = new Rect(1180, 20, 80, 80);
+		hud.mg_pos = new Rect(1100, 400, 157, 86);
+		hud.rl_pos = new Rect(1100, 400, 0, 0);
+		hud.z_pos = new Rect(1100, 520, 100, 100);
+		hud.pl_pos = new Rect(20, 200, 100, 60);
+		hud.r_pos = new Rect(20, 270, 100, 60);
+		hud.g_pos = new Rect(20, 340, 100, 60);
+		hud.mn_pos = new Rect(20, 410, 100, 60);
+		hud.c_pos = new Rect(1100, 640, 164, 100);
+		hud.s_pos = new Rect(1100, 640, 0, 100);
+		hud.mnf_pos = new Rect(900, 640, 0, 0);
+		hud.gernade = Gernade("Gernade");
+		hud.mine = Gernade("Mine");
+		hud.gernade_pos = hud.mine_pos = body;
+		return hud;
+	}
+
+	/// <summary>
+	/// The gernade and mine prefabs: thrown by GernadeandMine, with GernadeThrow disabled on them.
+	/// </summary>
+	public static GameObject Gernade(string name) {
+		GameObject g = EngineHost.Prefab(name);
+		g.Add<AudioSource>();
+		g.Add<SphereCollider>().isTrigger = true;
+		g.Add<GernadeThrow>().enabled = false;
+		g.Add<GernadeandMine>().gernade = g.Add<Rigidbody>();
+		return g;
 	}
 }
