@@ -114,4 +114,56 @@ static class Scene {
 		g.Add<GernadeandMine>().gernade = g.Add<Rigidbody>();
 		return g;
 	}
+
+	/// <summary>
+	/// "ColliderArea4", whose Level1_complete counts the level's kills.
+	/// </summary>
+	public static Level1_complete Kills() {
+		return Obj("ColliderArea4").Add<Level1_complete>();
+	}
+
+	/// <summary>
+	/// An enemy: its body collider on "Enemy", tagged "Enemy", the head collider "marine" and the life
+	/// bar as children.
+	/// </summary>
+	public static EnemyLife Enemy(float x = 0, float z = 0) {
+		GameObject e = Obj("Enemy", x, 0, z);
+		e.tag = "Enemy";
+		e.Add<BoxCollider>().size = new Vector3(1, 1.5f, 1);
+		e.Add<Animation>();
+		e.Add<AudioSource>();
+		var life = e.Add<EnemyLife>();
+		GameObject head = Obj("marine", x, 1.6f, z);
+		head.transform.parent = e.transform;
+		life.head = head.Add<SphereCollider>();
+		life.LifeBar = Obj("LifeBar", x, 2.5f, z);
+		life.LifeBar.transform.parent = e.transform;
+		return life;
+	}
+
+	/// <summary>
+	/// The player as the enemies see it: "Player" with its collider and Rigidbody, and its "body".
+	/// </summary>
+	public static GameObject Target(float x = 0, float z = 0) {
+		GameObject p = Obj("Player", x, 0, z);
+		p.Add<Rigidbody>();
+		p.Add<BoxCollider>().size = new Vector3(1, 2, 1);
+		Obj("body", x, 1, z).transform.parent = p.transform;
+		return p;
+	}
+
+	/// <summary>
+	/// Gives an enemy what its shooting scripts use: a gun, the bullet and muzzle prefabs, and eyes.
+	/// </summary>
+	public static T Shooter<T>(EnemyLife enemy) where T : MonoBehaviour, new() {
+		GameObject gun = Obj("Gun", enemy.transform.position.x, 1.2f, enemy.transform.position.z);
+		gun.transform.parent = enemy.transform;
+		T shooter = enemy.gameObject.Add<T>();
+		foreach (var (field, value) in new (string, object)[] {
+			("Gun", gun), ("Bullet", EngineHost.Prefab("EnemyBullet")), ("Muzzle", EngineHost.Prefab("Muzzle")),
+			("FireSound", new AudioClip("fire")), ("eyes", gun.Add<Camera>()) }) {
+			typeof(T).GetField(field)?.SetValue(shooter, value);
+		}
+		return shooter;
+	}
 }
