@@ -39,6 +39,7 @@ namespace UnityEngine {
 
 		internal override void DestroyNow() {
 			owner.components.RemoveAll(c => ReferenceEquals(c, this));
+			(this as MonoBehaviour)?.StopAllCoroutines();
 			destroyed = true;
 		}
 	}

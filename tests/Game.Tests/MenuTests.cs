@@ -76,15 +76,20 @@ public class MenuTests {
 		Assert.False(m.gameObject.activeSelf);
 	}
 
-	[Fact]
-	public void ExitHidesTheMenuAndYesSavesAndQuits() {
+	static Exit ExitPrompt(out GameObject menu) {
 		Scene.Fresh();
-		GameObject menu = Scene.Obj("Main Menu");
+		menu = Scene.Obj("Main Menu");
 		var e = Scene.Screen<Exit>("Exit");
 		e.menu = menu;
 		e.y_pos = Top;
 		e.n_pos = Middle;
 		EngineHost.Step();
+		return e;
+	}
+
+	[Fact]
+	public void ExitHidesTheMenuAndYesSavesAndQuits() {
+		ExitPrompt(out GameObject menu);
 		Assert.False(menu.activeSelf);
 		Scene.Click(Top);
 		Assert.Equal(2, PlayerPrefs.GetInt("Menu"));
@@ -93,13 +98,7 @@ public class MenuTests {
 
 	[Fact]
 	public void ExitNoShowsTheMenuAndHidesItself() {
-		Scene.Fresh();
-		GameObject menu = Scene.Obj("Main Menu");
-		var e = Scene.Screen<Exit>("Exit");
-		e.menu = menu;
-		e.y_pos = Top;
-		e.n_pos = Middle;
-		EngineHost.Step();
+		Exit e = ExitPrompt(out GameObject menu);
 		Scene.Click(Middle);
 		EngineHost.Step();
 		Assert.True(menu.activeSelf);
