@@ -159,12 +159,11 @@ namespace UnityEngine {
 					Call(b, "OnGUI");
 				}
 			}
-			foreach (var d in destroys.ToArray()) {
-				if (d.at <= time + 1e-6) {
-					destroys.Remove(d);
-					if (d.obj) {
-						d.obj.DestroyNow();
-					}
+			var due = destroys.Where(d => d.at <= time + 1e-6).ToList();
+			destroys.RemoveAll(d => d.at <= time + 1e-6);
+			foreach (var d in due) {
+				if (d.obj) {
+					d.obj.DestroyNow();
 				}
 			}
 			if (loading != null) {

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.Object): names, Unity's null for destroyed objects,
 // Instantiate and Destroy. Not the engine; only what the game's scripts call.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
