@@ -10,10 +10,7 @@ public static class Program {
 	static int logged, played, opened, loaded;
 
 	static void Main() {
-		EngineHost.Reset("Menu");
-		EngineHost.Echo = false;
-		EngineHost.Scenes = new List<string> { "Menu", "L01", "L02", "L03", "L04", "L05", "L06", "L07", "L08", "L09", "L10", "MainMenu" };
-		BuildMenuScene();
+		Open();
 		EngineHost.Step();
 		Print();
 		string line;
@@ -34,6 +31,22 @@ public static class Program {
 			}
 			Print();
 		}
+	}
+
+	/// <summary>
+	/// Builds the menu scene, and builds it again whenever the game loads "Menu", as Unity does from
+	/// the scene file.
+	/// </summary>
+	public static void Open() {
+		EngineHost.Reset("Menu");
+		EngineHost.Echo = false;
+		EngineHost.Scenes = new List<string> { "Menu", "L01", "L02", "L03", "L04", "L05", "L06", "L07", "L08", "L09", "L10", "MainMenu" };
+		EngineHost.SceneLoaded = scene => {
+			if (scene == "Menu") {
+				BuildMenuScene();
+			}
+		};
+		BuildMenuScene();
 	}
 
 	static void Print() {

@@ -1,5 +1,7 @@
 // Stand-in for the Unity engine's Time, Application, PlayerPrefs, Screen and Debug. Not the engine;
-// only what the game's scripts call. Loads, quits and links are recorded for EngineHost to read.
+// only what the game's scripts call. Loads, quits and links are recorded for EngineHost to read. A
+// scene loads at the end of the frame that asks for it; an async load takes 10 frames, so that what
+// the game shows while it loads (the loading screen) is seen.
 using System;
 using System.Collections.Generic;
 
@@ -26,11 +28,11 @@ namespace UnityEngine {
 		}
 
 		public static void LoadLevelAsync(string name) {
-			LoadLevel(name);
+			EngineHost.RequestLoad(EngineHost.Scenes.IndexOf(name), name, 10);
 		}
 
 		public static void LoadLevelAsync(int index) {
-			LoadLevel(index);
+			EngineHost.RequestLoad(index, index.ToString(), 10);
 		}
 
 		public static void Quit() {

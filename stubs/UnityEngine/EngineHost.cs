@@ -38,6 +38,10 @@ namespace UnityEngine {
 		public static readonly List<string> Loaded = new List<string>();
 		public static readonly List<Control> Drawn = new List<Control>();
 		public static bool QuitCalled;
+		/// <summary>
+		/// Called with a scene's name once it is loaded, to build its objects as the scene file did.
+		/// </summary>
+		public static Action<string> SceneLoaded;
 
 		internal static double time;
 		static int frame;
@@ -46,6 +50,7 @@ namespace UnityEngine {
 		internal static readonly List<(Object obj, double at)> destroys = new List<(Object, double)>();
 		internal static (float x, float y)? click;
 		static int? loading;
+		static int loadFrame;
 		static Dictionary<(Collider, Collider), bool> contacts = new Dictionary<(Collider, Collider), bool>();
 		static readonly Dictionary<(Type, string), MethodInfo> hooks = new Dictionary<(Type, string), MethodInfo>();
 
@@ -58,6 +63,7 @@ namespace UnityEngine {
 			destroys.Clear();
 			contacts.Clear();
 			loading = null;
+			SceneLoaded = null;
 			time = 0;
 			frame = 0;
 			Time.timeScale = 1;
@@ -166,7 +172,7 @@ namespace UnityEngine {
 					d.obj.DestroyNow();
 				}
 			}
-			if (loading != null) {
+			if (loading != null && frame >= loadFrame) {
 				foreach (GameObject g in objects.ToArray()) {
 					if (!g.prefab && g.transform.parent == null) {
 						g.DestroyNow();
@@ -176,6 +182,7 @@ namespace UnityEngine {
 				Loaded.Add(Scenes[loading.Value]);
 				contacts.Clear();
 				loading = null;
+				SceneLoaded?.Invoke(Application.loadedLevelName);
 			}
 			ClearInput();
 		}
@@ -207,12 +214,13 @@ namespace UnityEngine {
 			Drawn.Add(new Control { Kind = kind, Rect = rect, Text = text ?? "", Style = style == null ? "" : style.name });
 		}
 
-		internal static void RequestLoad(int index, string scene) {
+		internal static void RequestLoad(int index, string scene, int frames = 0) {
 			if (index < 0 || index >= Scenes.Count) {
 				Debug.LogError("Scene '" + scene + "' couldn't be loaded because it has not been added to the build settings");
 				return;
 			}
 			loading = index;
+			loadFrame = frame + frames;
 		}
 
 		/// <summary>

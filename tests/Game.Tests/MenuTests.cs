@@ -131,6 +131,8 @@ public class MenuTests {
 		Assert.False(loading.activeSelf);
 		EngineHost.Run(0.2f);
 		Assert.True(loading.activeSelf);
+		Assert.Empty(EngineHost.Loaded);
+		EngineHost.Run(0.2f);
 		Assert.Equal(new[] { "L01" }, EngineHost.Loaded);
 		Assert.False(l.gameObject.activeSelf);
 	}
@@ -157,7 +159,7 @@ public class MenuTests {
 		Picker(out _, out _);
 		Assert.Equal("Locked", EngineHost.Drawn.Single(c => c.Kind == "Button" && c.Rect.x == 400).Text);
 		EngineHost.Click(650, 50);
-		EngineHost.Run(1.3f);
+		EngineHost.Run(1.5f);
 		Assert.Equal(new[] { "L10" }, EngineHost.Loaded);
 	}
 
@@ -347,7 +349,7 @@ public class MenuTests {
 		Scene.Click(Top, true);
 		Assert.True(loading.activeSelf);
 		Assert.True(m.GetComponent<AudioListener>().enabled);
-		EngineHost.Run(1.1f);
+		EngineHost.Run(1.3f);
 		Assert.Equal(2, PlayerPrefs.GetInt("LevelTwo"));
 		Assert.Equal(new[] { "L02" }, EngineHost.Loaded);
 		Assert.False(m.gameObject.activeSelf);
@@ -358,7 +360,7 @@ public class MenuTests {
 	public void MissionCompleteAfterL10GoesToLevelThree() {
 		Complete("L10", out _);
 		Scene.Click(Top, true);
-		EngineHost.Run(1.1f);
+		EngineHost.Run(1.3f);
 		Assert.Equal(3, PlayerPrefs.GetInt("LevelThree"));
 		Assert.Equal(new[] { "L03" }, EngineHost.Loaded);
 	}
