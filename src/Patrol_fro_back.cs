@@ -113,6 +113,14 @@ public class Patrol_fro_back : MonoBehaviour {
 	
 	
 	/// <summary>
+	/// The weapons' hit message: from the next Update on, DefensiveEnemy takes over.
+	/// </summary>
+	void EnemyHit ()
+	{
+		hit = true;
+	}
+	
+	/// <summary>
 	/// Needs an AggressiveEnemy component on the same object.
 	/// </summary>
 	public void EnemyAlert ()

@@ -237,12 +237,22 @@ public class EnemyTests {
 	public void OnceHitTheGuardHandsOverToDefensiveEnemy() {
 		Fresh();
 		Patrol_fro_back guard = Guard();
+		Scene.Obj("point0", 5, 0, 1);
+		Scene.Obj("point1", -3, 0, 1);
+		Scene.Obj("point2", 0, 0, 10);
+		guard.gameObject.Add<NavMeshAgent>();
 		guard.gameObject.Add<Enemy_Main_AI>().enabled = false;
-		guard.gameObject.Add<DefensiveEnemy>().enabled = false;
+		var defensive = guard.gameObject.Add<DefensiveEnemy>();
+		defensive.enabled = false;
+		defensive.Player = GameObject.Find("Player");
 		EngineHost.Run(1);
-		Patrol_fro_back.hit = true;
+		Shoot(guard.GetComponent<EnemyLife>(), 0.2f);
+		Assert.Equal(0.7f, guard.GetComponent<EnemyLife>().LifeBar.transform.localScale.x, 4);
+		Assert.True(Patrol_fro_back.hit);
 		EngineHost.Step();
-		Assert.True(guard.GetComponent<DefensiveEnemy>().enabled);
+		Assert.True(defensive.enabled);
+		EngineHost.Run(2);
+		Assert.Equal(new Vector3(-3, 0, 1), guard.transform.position);
 	}
 
 	[Fact]
