@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Sits disabled on the gernade and mine prefabs; once enabled it kills every enemy within radius and
-/// the gernade is gone.
+/// Sits disabled on the gernade and mine prefabs; once enabled it kills every living enemy within
+/// radius and the gernade is gone.
 /// </summary>
 public class GernadeThrow : MonoBehaviour {
 
@@ -11,7 +11,8 @@ public class GernadeThrow : MonoBehaviour {
 	void Start () {
 
 		foreach(GameObject enemy in GameObject.FindGameObjectsWithTag("Enemy")){ //every enemy in the level
-			if(enemy.GetComponent<EnemyLife>() && Vector3.Distance(enemy.transform.position, transform.position) <= radius){
+			// A dead enemy has lost its body collider, and is not killed, nor counted, again.
+			if(enemy.GetComponent<EnemyLife>() && enemy.GetComponent<Collider>() && Vector3.Distance(enemy.transform.position, transform.position) <= radius){
 				enemy.GetComponent<EnemyLife>().DestroyEnemy(); //Make the enemy dead
 			}
 		}

@@ -184,24 +184,38 @@ public class PlayerTests {
 	}
 
 	[Fact]
-	public void AGernadeFliesBlastsAfterThreeSecondsAndKillsTheEnemiesWithinItsRadius() {
+	public void AGernadeFliesBlastsAfterThreeSecondsAndKillsTheLivingEnemiesWithinItsRadius() {
 		player_button_controls hud = Hud();
 		Level1_complete kills = Scene.Kills();
+		Level2_Complete.kills = Level3_complete.kills = 0;
 		EnemyLife near = Scene.Enemy(1, 75), far = Scene.Enemy(20, 75);
-		Scene.Obj("Thrower").Add<Gernade_Throwing>().player = hud.gameObject;
+		Scene.Enemy(-1, 75);
+		Scene.Enemy(0, 77);
+		var thrower = Scene.Obj("Thrower").Add<Gernade_Throwing>();
+		thrower.player = hud.gameObject;
 		EngineHost.Step();
-		GameObject.Find("Thrower").GetComponent<Gernade_Throwing>().Call_gernade();
-		EngineHost.Run(2.9f);
+		thrower.Call_gernade();
+		EngineHost.Run(1);
+		thrower.Call_gernade();
+		EngineHost.Run(0.5f);
+		thrower.Call_gernade();
+		EngineHost.Run(1.4f);
 		GameObject gernade = GameObject.Find("Gernade(Clone)");
 		Assert.Equal(72.5f, gernade.transform.position.z, 0);
 		Assert.False(gernade.GetComponent<GernadeThrow>().enabled);
 		EngineHost.Run(0.2f);
 		Assert.False(gernade);
-		Assert.Equal(1, kills.kills);
 		Assert.Equal("Daying_on_back", near.GetComponent<Animation>().Playing);
-		EngineHost.Run(2);
+		EngineHost.Run(1);
+		// The second gernade blasts where the three dead still lie: none is counted again.
+		Assert.Equal(new[] { 3, 3, 3 }, new[] { kills.kills, Level2_Complete.kills, Level3_complete.kills });
+		far.transform.position = new Vector3(2, 0, 75);
+		EngineHost.Run(0.5f);
+		Assert.Equal(4, kills.kills);
+		Assert.Equal("Daying_on_back", far.GetComponent<Animation>().Playing);
+		Assert.True(near);
+		EngineHost.Run(0.5f);
 		Assert.False(near);
-		Assert.True(far);
 	}
 
 	[Fact]
