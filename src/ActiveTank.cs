@@ -181,8 +181,8 @@ public class ActiveTank : MonoBehaviour {
 		BulletClone.transform.Translate(Vector3.forward*Time.deltaTime*60);
 		}
 		else{
-			Destroy(BulletClone.gameObject);
-			Destroy(MuzzleClone.gameObject);
+			Destroy(BulletClone);
+			Destroy(MuzzleClone);
 		}
 		}
 		
@@ -207,7 +207,7 @@ public class ActiveTank : MonoBehaviour {
 		MissileClone.transform.Translate(Vector3.forward*Time.deltaTime*30);
 		}
 		else{
-			Destroy(M_MuzzleClone.gameObject);
+			Destroy(M_MuzzleClone);
 		}
 		}
 		
@@ -224,8 +224,8 @@ public class ActiveTank : MonoBehaviour {
 		yield return new WaitForSeconds(0.6f);
 			
 		bulletflag=true;
-		Destroy(BulletClone.gameObject,0.4f);
-		Destroy(MuzzleClone.gameObject);
+		Destroy(BulletClone,0.4f);
+		Destroy(MuzzleClone);
 		
 	
 		
@@ -236,8 +236,8 @@ public class ActiveTank : MonoBehaviour {
 		yield return new WaitForSeconds(2f);
 			
 		Missileflag=true;
-		Destroy(M_MuzzleClone.gameObject);
-		Destroy(MissileClone.gameObject);
+		Destroy(M_MuzzleClone);
+		Destroy(MissileClone);
 		
 		
 	}
@@ -292,8 +292,8 @@ public class ActiveTank : MonoBehaviour {
 		yield return new WaitForSeconds(3);
 		GunMan.SetActive(true); //gunman comes back after 3 seconds and start attacking player
 		// Checks life so a gunman who returns after the tank is destroyed does not start the gun
-		// again.
-		if(TankLife>0) //if tank is still alive, then enable tank gun shooting "Bflag"
+		// again, and the cannon so that the gun does not fire beside it at long range.
+		if(TankLife>0 && !Mflag) //if tank is still alive and the cannon is off, then enable tank gun shooting "Bflag"
 		{
 			Bflag=true;}
 	}

@@ -163,6 +163,6 @@ public class AggressiveEnemy : MonoBehaviour {
 	IEnumerator WaitForBullet(){
 		yield return new WaitForSeconds (0.6f);
 		bulletflag = true;
-		Destroy (BulletClone.gameObject);
+		Destroy (BulletClone);
 	}
 }

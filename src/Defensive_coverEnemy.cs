@@ -80,7 +80,7 @@ public class Defensive_coverEnemy : MonoBehaviour {
 			}
 			else{
 				
-				Destroy (BulletClone.gameObject);
+				Destroy (BulletClone);
 			}
 			}
 		// Move sets these for a strafe at 1 unit per second, and Fire clears both.
@@ -113,10 +113,10 @@ public class Defensive_coverEnemy : MonoBehaviour {
 		// removed and shooting stops until the next Fire.
 		if (Cover.tag == "Pillar") {
 			Move ();
-			Destroy (BulletClone.gameObject);
+			Destroy (BulletClone);
 		} else {
 			Sitting ();
-			Destroy (BulletClone.gameObject);
+			Destroy (BulletClone);
 		}
 		shootflag = false;
 	}
@@ -236,6 +236,6 @@ public class Defensive_coverEnemy : MonoBehaviour {
 		IEnumerator WaitForBullet(){
 			yield return new WaitForSeconds (1.5f);
 			bulletflag = true;
-			Destroy (BulletClone.gameObject);
+			Destroy (BulletClone);
 		}
 }

@@ -99,6 +99,8 @@ public class Enemy_Idle_Sit : MonoBehaviour {
 			   
 			   EnemyAnim.SetBool("Reload",false);
 			   
+			   EnemyAnim.SetBool("Move",false);
+			   
 			   EnemyAnim.SetBool("Fire",true);
 			   
 			  Fire();

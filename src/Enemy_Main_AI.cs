@@ -9,8 +9,8 @@ public class Enemy_Main_AI : MonoBehaviour { //This script is for all 3 walking 
 	public Camera EnemyEyes; //Enemy vision for culling
 	public GameObject Player; //Get the player
 	/// <summary>
-	/// Static and shared. Once it is true, Startwalk starts no new leg, so the patrol ends after
-	/// the current one.
+	/// Static and shared. Once it is true, Update stops moving the enemy and Startwalk starts no
+	/// new leg, so the patrol ends; Start clears it when the level starts.
 	/// </summary>
 	public static bool Alert=false; //Bool to manage who is Alert and the behaviour when enemy is alert
 	public static bool hit; //AI Variable to say when it received shoot
@@ -30,6 +30,7 @@ public class Enemy_Main_AI : MonoBehaviour { //This script is for all 3 walking 
 
 	void Start () {
 	
+	Alert=false; //the static outlives the last run of the level
 	Startwalk(); //Start enemy movement
 	
 	}
@@ -38,7 +39,9 @@ public class Enemy_Main_AI : MonoBehaviour { //This script is for all 3 walking 
 
 	void Update () {
 		
-		// Moves forward one unit per second every frame. The patrol steps only change the heading.
+		// Moves forward one unit per second while a leg is walked; it stands between legs and once
+		// alerted.
+		if(change && !Alert)
 		transform.Translate(Vector3.forward*Time.deltaTime); //Move forward
 	}
 	

@@ -196,16 +196,18 @@ using UnityEngine.UI;
               }
               else
               {
-              Destroy(BulletClone.gameObject);
-              Destroy(MuzzleClone.gameObject);
+              Destroy(BulletClone);
+              Destroy(MuzzleClone);
               }
 
 
 
           }
-          // Set every frame, so the Alert block runs from the second frame on, not only after
-          // reaching destiny2.
-          Alert = true;
+          // Set once destiny2 is reached, so the Alert block runs from the next frame on.
+          if(DestinationNo == 3)
+          {
+              Alert = true;
+          }
 
     }
 
@@ -213,8 +215,8 @@ using UnityEngine.UI;
     {
         yield return new WaitForSeconds(0.6f);; 
         bulletflag = true;
-        Destroy(BulletClone.gameObject,0.4f);
-        Destroy(MuzzleClone.gameObject);
+        Destroy(BulletClone,0.4f);
+        Destroy(MuzzleClone);
     }
 
     public void DestroyHumvee()

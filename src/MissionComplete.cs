@@ -115,9 +115,9 @@ public class MissionComplete : MonoBehaviour {
 			Application.LoadLevelAsync(10);
 		}
 		else if(Application.loadedLevelName == "L10"){
-			// After L10 this sets LevelThree and loads index 3 instead of going further.
+			// L10 is the last level, so Next goes to the main menu.
 			PlayerPrefs.SetInt("LevelThree",3);
-			Application.LoadLevelAsync(3);
+			Application.LoadLevelAsync("MainMenu");
 		}
 		
 		

@@ -14,7 +14,8 @@ public class Patrol_fro_back : MonoBehaviour {
 	private bool change = true;
 	private bool firsttime = true;
 	/// <summary>
-	/// Both flags are static, so one guard's alert or hit state applies to every guard.
+	/// Both flags are static, so one guard's alert or hit state applies to every guard; Start clears
+	/// them when the level starts.
 	/// </summary>
 	public static bool hit;
 	
@@ -25,6 +26,7 @@ public class Patrol_fro_back : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		hit = Alert = false; //the statics outlive the last run of the level
 		Startwalk();
 		
 	}
@@ -41,7 +43,7 @@ public class Patrol_fro_back : MonoBehaviour {
 				EnemyAlert();
 			if(change && !Alert){
 				transform.Translate(Vector3.forward * Time.deltaTime);}
-			else{
+			else if(Alert){
 				GetComponent<Animation>().Stop();
 			}
 		}else{

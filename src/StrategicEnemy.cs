@@ -41,11 +41,11 @@ public class StrategicEnemy : MonoBehaviour {
             cover = new GameObject[3];
         }
         print("outofloop");
-        // Scans point0 to point2 by name; a point renamed "taken" makes Find return null, and the
-        // position access that follows throws.
+        // Scans point0 to point2 by name; a point renamed "taken" is not found and is passed over.
+        NearDistance = float.MaxValue;
         for(check=0;check<=checkTimes;check++)
          {
-             if(check!=IndexOfPresentCoverCheck)
+             if(check!=IndexOfPresentCoverCheck && GameObject.Find("point" + check) != null)
              {
                  print(check);
                  cover[arrayindex] = GameObject.Find("point" + check);
@@ -53,9 +53,6 @@ public class StrategicEnemy : MonoBehaviour {
                  // Points within 0.5 units count as already reached and are never chosen.
                  if (Distance > 0.5)
                  {
-                      // check==0 seeds the nearest distance; if point0 is skipped or within 0.5
-                      // units, NearDistance starts at 0 or a stale value, and later points may
-                      // never win.
                       if(check==0)
                       {
                           NearDistance = Distance;

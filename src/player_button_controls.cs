@@ -241,7 +241,6 @@ public class player_button_controls : MonoBehaviour {
          if (GUI.Button(r_pos, string.Empty, Revolverbtn))
         {
             GetComponent<vp_FPInput>().Player.SetWeapon.TryStart(2);
-            Mine();
             weaponpressed = true;
                 menucheck = true;
         }

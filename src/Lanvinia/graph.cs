@@ -113,7 +113,6 @@ namespace Lanvinia {
 
         public void UpdateGraph(float remaining_weight) {
             if(_current_transition != null && _current_transition.IsDone()) {
-                _desired_state = _current_state;
                 _current_state = _current_transition.Destination;
                 _current_transition = null;
             }

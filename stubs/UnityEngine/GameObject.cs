@@ -26,7 +26,7 @@ namespace UnityEngine {
 		}
 
 		public GameObject gameObject {
-			get { return this; }
+			get { return (GameObject)Alive(this); }
 		}
 
 		public bool activeSelf {

@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine (UnityEngine.Object): names, Unity's null for destroyed objects,
-// Instantiate and Destroy. Not the engine; only what the game's scripts call.
+// Stand-in for the Unity engine (UnityEngine.Object): names, Unity's null for destroyed objects and
+// its MissingReferenceException, Instantiate and Destroy. Not the engine; only what the game's
+// scripts call.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -124,8 +125,21 @@ namespace UnityEngine {
 			EngineHost.destroys.Add((obj, EngineHost.time + t));
 		}
 
+		// Unity's answer to a script that reaches through a destroyed object.
+		internal static Object Alive(Object o) {
+			if (o.destroyed) {
+				throw new MissingReferenceException("The object of type '" + o.GetType().Name + "' has been destroyed but you are still trying to access it.");
+			}
+			return o;
+		}
+
 		internal virtual void DestroyNow() {
 			destroyed = true;
+		}
+	}
+
+	public class MissingReferenceException : Exception {
+		public MissingReferenceException(string message) : base(message) {
 		}
 	}
 }

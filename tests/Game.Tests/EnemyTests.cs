@@ -188,6 +188,7 @@ public class EnemyTests {
 		var patrol = e.Add<Enemy_Main_AI>();
 		EngineHost.Run(6.4f);
 		Assert.Equal(45, e.transform.rotation.eulerAngles.y, 1);
+		Assert.Equal(4, e.transform.position.magnitude, 1);
 		EngineHost.Run(0.2f);
 		Assert.Equal(90, e.transform.rotation.eulerAngles.y, 1);
 		EngineHost.Run(6.5f);
@@ -202,8 +203,10 @@ public class EnemyTests {
 		aggressive.enabled = false;
 		patrol.EnemyAlert();
 		Assert.True(aggressive.enabled);
+		Vector3 at = e.transform.position;
 		EngineHost.Run(7);
 		Assert.Equal(0, e.transform.rotation.eulerAngles.y, 1);
+		Assert.Equal(at, e.transform.position);
 	}
 
 	static Patrol_fro_back Guard() {
@@ -220,6 +223,7 @@ public class EnemyTests {
 	[Fact]
 	public void GuardWalksTurnsRoundAndAlertsWhenThePlayerComesIntoView() {
 		Fresh();
+		Patrol_fro_back.Alert = Patrol_fro_back.hit = true; // as the run before a restart left them
 		Patrol_fro_back guard = Guard();
 		EngineHost.Run(5.9f);
 		Assert.Equal(5.9f, guard.transform.position.z, 0);
@@ -361,6 +365,7 @@ public class EnemyTests {
 		EngineHost.Run(0.2f);
 		Assert.Equal("Fire_standing", enemy.GetComponent<Animation>().Playing);
 		Assert.True(enemy.BulletClone);
+		Object.Destroy(enemy.BulletClone); // as a bullet that hits something is
 		EngineHost.Run(1.6f);
 		Assert.Equal(2, EngineHost.Played.Count);
 		EngineHost.Run(0.5f);
@@ -373,6 +378,7 @@ public class EnemyTests {
 		Assert.Equal(0.76f, enemy.head.center.z);
 		EngineHost.Run(1);
 		Assert.Equal("Fire_standing", enemy.GetComponent<Animation>().Playing);
+		Assert.Empty(EngineHost.Logged);
 	}
 
 	[Fact]
@@ -397,14 +403,16 @@ public class EnemyTests {
 		var strategic = e.gameObject.Add<StrategicEnemy>();
 		strategic.Player = GameObject.Find("Player");
 		GameObject point0 = GameObject.Find("point0"), point1 = GameObject.Find("point1");
+		point1.transform.position = new Vector3(8, 0, 5);
+		GameObject.Find("point2").name = "taken"; // as another enemy holding it leaves it
 		EngineHost.Run(1.5f);
 		Assert.Equal(new Vector3(0, 0, 5), e.transform.position);
 		Assert.Equal("Fire_standing", e.GetComponent<Animation>().Playing);
 		EngineHost.Run(19.9f);
 		Assert.Equal("taken", point0.name);
 		Assert.Equal(new Vector3(0, 0, 5), e.transform.position);
-		EngineHost.Run(6);
-		Assert.Equal(new Vector3(3, 0, 5), e.transform.position);
+		EngineHost.Run(7.5f);
+		Assert.Equal(new Vector3(8, 0, 5), e.transform.position);
 		EngineHost.Run(9.95f);
 		Assert.Equal("point0", point0.name);
 		Assert.Equal("taken", point1.name);

@@ -89,20 +89,15 @@ public class LanviniaTests {
 	}
 
 	[Fact]
-	public void AOneShotStateGoesBackByTheLayersDefaultCrossfade() {
-		Layer layer = Layer(out State idle, out State run, out _);
+	public void AOneShotStateStaysWhereItWasSent() {
+		Layer layer = Layer(out _, out State run, out _);
 		layer.ChangeState("Run");
-		for (int i = 0; i < 26; i++) {
+		for (int i = 0; i < 34; i++) {
 			EngineHost.Step();
 			layer.UpdateGraph(1);
 		}
-		Assert.Same(idle, layer.GetCurrentDestinationState());
-		Assert.False(layer.ChangeState("Run"));
-		for (int i = 0; i < 8; i++) {
-			EngineHost.Step();
-			layer.UpdateGraph(1);
-		}
-		Assert.Same(idle, layer.GetCurrentState());
+		Assert.Same(run, layer.GetCurrentState());
+		Assert.Null(layer.GetCurrentDestinationState());
 		Assert.Equal(LanviniaWrapMode.Once, ((Node)run.root).Mode);
 	}
 

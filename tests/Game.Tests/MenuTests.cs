@@ -357,12 +357,11 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void MissionCompleteAfterL10GoesToLevelThree() {
+	public void MissionCompleteAfterL10GoesToTheMainMenu() {
 		Complete("L10", out _);
 		Scene.Click(Top, true);
 		EngineHost.Run(1.3f);
-		Assert.Equal(3, PlayerPrefs.GetInt("LevelThree"));
-		Assert.Equal(new[] { "L03" }, EngineHost.Loaded);
+		Assert.Equal(new[] { "MainMenu" }, EngineHost.Loaded);
 	}
 
 	[Fact]

@@ -57,11 +57,11 @@ public class PlayerTests {
 	}
 
 	[Fact]
-	public void RevolverButtonAlsoPlacesAMine() {
+	public void RevolverButtonWieldsTheRevolverAndPlacesNoMine() {
 		player_button_controls hud = Hud();
 		Press(hud.r_pos);
 		Assert.Equal("2Revolver", vp_FPWeaponShooter.which_weapon.name);
-		Assert.True(GameObject.Find("Mine(Clone)"));
+		Assert.False(GameObject.Find("Mine(Clone)"));
 	}
 
 	[Fact]

@@ -112,8 +112,8 @@ public class VehicleTests {
 		h.Add<AudioSource>();
 		var humvee = h.Add<Humvee>();
 		humvee.destiny1 = Scene.Obj("d1", 0, 0, 10);
-		humvee.destiny2 = Scene.Obj("d2", 0, 0, 20);
-		humvee.Finaldestiny = Scene.Obj("d3", 0, 0, 30);
+		humvee.destiny2 = Scene.Obj("d2", 10, 0, 10);
+		humvee.Finaldestiny = Scene.Obj("d3", 10, 0, 20);
 		humvee.Hbody = h.Add<BoxCollider>();
 		humvee.MachineGun = h.Add<BoxCollider>();
 		humvee.Speed = 10;
@@ -124,11 +124,12 @@ public class VehicleTests {
 	[Fact]
 	public void HumveeDrivesToItsFinalDestinyThenFires() {
 		Humvee humvee = Humvee();
-		EngineHost.Step();
+		EngineHost.Run(1);
 		Assert.False(humvee.Hbody.enabled);
+		Assert.True(Vector3.Distance(humvee.transform.position, humvee.destiny1.transform.position) <= 1);
 		EngineHost.Run(1);
 		Assert.True(humvee.smoke.activeSelf && humvee.Hbody.enabled);
-		EngineHost.Run(1.5f);
+		EngineHost.Run(1);
 		Assert.True(Vector3.Distance(humvee.transform.position, humvee.Finaldestiny.transform.position) <= 1);
 		Assert.False(humvee.smoke.activeSelf);
 		int shots = EngineHost.Played.Count;
