@@ -47,7 +47,7 @@ public class AggressiveEnemy : MonoBehaviour {
 		if (shootflag) {
 			if(bulletflag){
 				GetComponent<AudioSource> ().PlayOneShot (FireSound);
-				BulletClone = (GameObject)Instantiate (Bullet, BulletPostion.transform.position, BulletPostion.transform.rotation);
+				BulletClone = Instantiate (Bullet, BulletPostion.transform.position, BulletPostion.transform.rotation);
 				Instantiate (Muzzle, BulletPostion.transform.position, BulletPostion.transform.rotation);
 				bulletflag = false;
 				StartCoroutine (WaitForBullet ());

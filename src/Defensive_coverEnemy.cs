@@ -69,7 +69,7 @@ public class Defensive_coverEnemy : MonoBehaviour {
                 if (bulletflag)
                 {
                     GetComponent<AudioSource> ().PlayOneShot (FireSound);
-                    BulletClone = (GameObject)Instantiate(Bullet, BulletPostion.transform.position, BulletPostion.transform.rotation);
+                    BulletClone = Instantiate(Bullet, BulletPostion.transform.position, BulletPostion.transform.rotation);
                     Instantiate(Muzzle, BulletPostion.transform.position, BulletPostion.transform.rotation);
 
                     bulletflag = false;

@@ -57,7 +57,7 @@ public class Enemy_Idle_Sit : MonoBehaviour {
 				 gameObject.transform.LookAt(Player.transform);
 				
 				// Translate is in local space, so after LookAt this walks straight at the player.
-				gameObject.transform.Translate(new Vector3(Vector3.forward.x,Vector3.forward.y,Vector3.forward.z) * Time.deltaTime * ForwardSpeed); 
+				gameObject.transform.Translate(Vector3.forward * Time.deltaTime * ForwardSpeed); 
 				}
 
 		}

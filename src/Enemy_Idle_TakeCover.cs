@@ -66,7 +66,7 @@ public class Enemy_Idle_TakeCover : MonoBehaviour {
             {
 			 gameObject.transform.LookAt(Cover.transform);
 				
-			 gameObject.transform.Translate(new Vector3(Vector3.forward.x,Vector3.forward.y,Vector3.forward.z) * Time.deltaTime * ForwardSpeed); 
+			 gameObject.transform.Translate(Vector3.forward * Time.deltaTime * ForwardSpeed); 
 			
 			// The enemy must get within 1 unit of Cover; a ForwardSpeed large enough to overshoot
 			// that radius in one frame leaves it circling the cover.
@@ -96,14 +96,14 @@ public class Enemy_Idle_TakeCover : MonoBehaviour {
                 {
 				 gameObject.transform.LookAt(Player.transform);
 				
-				gameObject.transform.Translate(new Vector3(Vector3.right.x,Vector3.right.y,Vector3.right.z) * Time.deltaTime * Speed);
+				gameObject.transform.Translate(Vector3.right * Time.deltaTime * Speed);
 
 				}
 				if(LeftCheck)
 			    {
 				gameObject.transform.LookAt(Player.transform);
 				
-				gameObject.transform.Translate(new Vector3(Vector3.left.x,Vector3.left.y,Vector3.left.z) * Time.deltaTime * Speed);
+				gameObject.transform.Translate(Vector3.left * Time.deltaTime * Speed);
 				}
 
 		}

@@ -85,7 +85,7 @@ public class Heli : MonoBehaviour {
 		{
 
 			// Take-off moves 18 units per second forward, toward HeliPad as faced in Start.
-			gameObject.transform.Translate(new Vector3(Vector3.forward.x,Vector3.forward.y,Vector3.forward.z) * Time.deltaTime * 18);
+			gameObject.transform.Translate(Vector3.forward * Time.deltaTime * 18);
 
 		}
 
@@ -98,7 +98,7 @@ public class Heli : MonoBehaviour {
 			if(Fire == true && FireDelay == true)
             {
 
-				BulletClone = (GameObject)Instantiate(Bullet,BulletPostion.transform.position,BulletPostion.transform.rotation);
+				BulletClone = Instantiate(Bullet,BulletPostion.transform.position,BulletPostion.transform.rotation);
 
 				Instantiate(Muzzle,BulletPostion.transform.position,BulletPostion.transform.rotation);
 
@@ -116,7 +116,7 @@ public class Heli : MonoBehaviour {
 
 			// Only the latest bullet is moved, at 50 units per second; earlier clones stop where
 			// they are.
-			BulletClone.transform.Translate(new Vector3(Vector3.forward.x,Vector3.forward.y,Vector3.forward.z)* Time.deltaTime * 50);
+			BulletClone.transform.Translate(Vector3.forward* Time.deltaTime * 50);
 
 		}
 

@@ -107,7 +107,7 @@ using UnityEngine.UI;
              
               if(Vector3.Distance(gameObject.transform.position, destiny1.transform.position) > 1f)
               {
-                      gameObject.transform.Translate(new Vector3(Vector3.forward.x,Vector3.forward.y,Vector3.forward.z) * Time.deltaTime * Speed);
+                      gameObject.transform.Translate(Vector3.forward * Time.deltaTime * Speed);
               }
               else
               {
@@ -122,7 +122,7 @@ using UnityEngine.UI;
              
               if(Vector3.Distance(gameObject.transform.position, destiny2.transform.position) > 1f)
               {
-                      gameObject.transform.Translate(new Vector3(Vector3.forward.x,Vector3.forward.y,Vector3.forward.z) * Time.deltaTime * Speed);
+                      gameObject.transform.Translate(Vector3.forward * Time.deltaTime * Speed);
               }
               else
               {
@@ -150,7 +150,7 @@ using UnityEngine.UI;
 
                  smoke.SetActive(true);
 
-                      gameObject.transform.Translate(new Vector3(Vector3.forward.x,Vector3.forward.y,Vector3.forward.z) * Time.deltaTime * Speed);
+                      gameObject.transform.Translate(Vector3.forward * Time.deltaTime * Speed);
               }
               else
               {
@@ -183,8 +183,8 @@ using UnityEngine.UI;
 
                   GetComponent<AudioSource>().PlayOneShot(FireSound);
 
-              BulletClone = (GameObject)Instantiate(Bullet,BulletPostion.transform.position,BulletPostion.transform.rotation);
-              MuzzleClone = (GameObject)Instantiate(Muzzle,BulletPostion.transform.position,BulletPostion.transform.rotation);
+              BulletClone = Instantiate(Bullet,BulletPostion.transform.position,BulletPostion.transform.rotation);
+              MuzzleClone = Instantiate(Muzzle,BulletPostion.transform.position,BulletPostion.transform.rotation);
 
               bulletflag = false;
                StartCoroutine(WaitForBullet());
@@ -192,7 +192,7 @@ using UnityEngine.UI;
               if(BulletClone)
               {
               // The bullet is moved by hand at 60 units per second along its spawn rotation.
-              BulletClone.transform.Translate(new Vector3(Vector3.forward.x,Vector3.forward.y,Vector3.forward.z)* Time.deltaTime * 60);
+              BulletClone.transform.Translate(Vector3.forward* Time.deltaTime * 60);
               }
               else
               {

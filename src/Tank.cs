@@ -39,7 +39,7 @@ public class Tank : MonoBehaviour
    }
           gameObject.transform.LookAt(destiny.transform);
 
-            gameObject.transform.Translate(new Vector3(Vector3.forward.x,Vector3.forward.y,Vector3.forward.z) * Time.deltaTime * Speed);
+            gameObject.transform.Translate(Vector3.forward * Time.deltaTime * Speed);
 
       }
       else
