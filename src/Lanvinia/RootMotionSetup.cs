@@ -28,13 +28,11 @@ namespace Lanvinia {
         /// Local values, so they are relative to the pelvis's parent, not world space.
         /// </summary>
         public Vector3 GetPelvisPosition() {
-            Vector3 position = pelvis.localPosition;
-            return position;
+            return pelvis.localPosition;
         }
 
         public Vector3 GetPelvisRotation() {
-            Vector3 angles = pelvis.localEulerAngles;
-            return angles;
+            return pelvis.localEulerAngles;
         }
     }
 

@@ -13,7 +13,7 @@ namespace Lanvinia {
         }
 
         public override string ToString() {
-            return "Node: " + base.GetType().ToString() +
+            return "Node: " + GetType().ToString() +
                 " Controls: " + (controls == null ? "None" : string.Join(",", controls));
         }
 
@@ -54,9 +54,7 @@ namespace Lanvinia {
         private State _desired_state;
 
         public Transition CreateDefaultTransition(State source) {
-            Transition t =
-                new CrossfadeTransition(source, null, 0.1f, new string[0]);
-            return t;
+            return new CrossfadeTransition(source, null, 0.1f, new string[0]);
         }
 
         public void Init() {
@@ -105,8 +103,8 @@ namespace Lanvinia {
         public override string ToString() {
             string s = "Layer: " + name + "\n";
             s += "States: \n";
-            foreach(State step in states) {
-                s += step.ToString() + "\n";
+            foreach(State state in states) {
+                s += state.ToString() + "\n";
             }
             return s;
         }
@@ -171,7 +169,7 @@ namespace Lanvinia {
         public virtual bool CanBeMade(State dest) {
             if(guards != null) {
                 foreach(string guard in guards) {
-                    if(!(source.layer.graph.TransitionHandler == null) && 
+                    if(source.layer.graph.TransitionHandler != null && 
                        !source.layer.graph.TransitionHandler.CanTransitionTo(
                                                                              guard, source.name, dest.name)) {
                         return false;
