@@ -8,7 +8,7 @@ using System.Collections;
 public class StrategicEnemy : MonoBehaviour {
     public GameObject[] cover;
     public GameObject Player;
-    GameObject coverflag;
+    GameObject takenCover;
     Transform destination;
     float Distance;
     float NearDistance;
@@ -23,7 +23,7 @@ public class StrategicEnemy : MonoBehaviour {
     /// 5 matches no point index at first, so on the first pass no point is skipped.
     /// </summary>
     int IndexOfPresentCoverCheck = 5;
-    string name;
+    string takenCoverName;
     int checkTimes =2;
 	// Use this for initialization
 
@@ -187,36 +187,36 @@ public class StrategicEnemy : MonoBehaviour {
             case "point0":
                 // The cover held before gets its old name back, so other enemies can find it
                 // again.
-                if (coverflag != null)
+                if (takenCover != null)
                 {
-                    coverflag.gameObject.name = name;
+                    takenCover.name = takenCoverName;
                 }
-                name = "point0";
+                takenCoverName = "point0";
                 // Renaming hides this point from GameObject.Find("pointN") while it is held.
                 destination.gameObject.name = "taken";
-                coverflag = destination.gameObject;
+                takenCover = destination.gameObject;
                 arrayindex = 0;
                 cover =new GameObject[2];
                break;
             case "point1":
-                if (coverflag != null)
+                if (takenCover != null)
                 {
-                    coverflag.gameObject.name = name;
+                    takenCover.name = takenCoverName;
                 }
-                name = "point1";
+                takenCoverName = "point1";
                 destination.gameObject.name = "taken";
-                coverflag = destination.gameObject;
+                takenCover = destination.gameObject;
                 arrayindex = 0;
                 cover = new GameObject[2];
                 break;
              case "point2":
-                if (coverflag != null)
+                if (takenCover != null)
                 {
-                    coverflag.gameObject.name = name;
+                    takenCover.name = takenCoverName;
                 }
-                name = "point2";
+                takenCoverName = "point2";
                 destination.gameObject.name = "taken";
-                coverflag = destination.gameObject;
+                takenCover = destination.gameObject;
                 arrayindex = 0;
                 cover = new GameObject[2];
                 break;
