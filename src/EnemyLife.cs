@@ -18,9 +18,9 @@ public class EnemyLife : MonoBehaviour {
 	public GameObject Kills; //Display number of kills in level
 	
 	/// <summary>
-	/// Counts damage taken, starting at 0, rather than health left.
+	/// Counts damage taken, starting at 0.
 	/// </summary>
-	int EnemyHealth;
+	int EnemyDamage;
 	
 		void Start (){
 
@@ -78,16 +78,16 @@ public class EnemyLife : MonoBehaviour {
 		}
 		else if(vp_HitscanBullet.hit.collider.name=="Enemy"){ //others hits
 		
-		EnemyHealth=EnemyHealth +vp_HitscanBullet.Damage; //Add the damage the enemy gets
+		EnemyDamage=EnemyDamage +vp_HitscanBullet.Damage; //Add the damage the enemy gets
 		
 	
 		// If each hit adds 1, two hits shrink the bar by 0.3 each and the third hit kills.
-		if(EnemyHealth<3)
+		if(EnemyDamage<3)
 		{
 			LifeBar.transform.localScale-=new Vector3(0.3f,0f,0f); //scale the lifebar
 		}
 		
-            if(EnemyHealth>=3){
+            if(EnemyDamage>=3){
 			
 			LifeBar.SetActive(false); //Disable lifebar
 			
