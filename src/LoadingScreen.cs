@@ -7,7 +7,7 @@ using System.Collections;
 /// </summary>
 public class LoadingScreen : MonoBehaviour {
 
-	private float time;
+	private float frames;
 	public GUIStyle Background;
 	public Rect bg_pos;
 	
@@ -46,29 +46,29 @@ public class LoadingScreen : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// time counts frames, not seconds, so the bar fills within about seven frames whatever the
+		// Counted in frames, not seconds, so the bar fills within about seven frames whatever the
 		// frame rate.
-		time ++;
-		Debug.Log(time);
-		if(time == 2){
+		frames ++;
+		Debug.Log(frames);
+		if(frames == 2){
 			bar1_pos.width = 183;
             bar1_pos.height = 32;
 		}
-		if(time == 3){
+		if(frames == 3){
 			bar2_pos.width = 351;
 	        bar2_pos.height = 32;
 
 		}
-		if(time == 4){
+		if(frames == 4){
 			bar3_pos.width = 484;
             bar3_pos.height = 32;
 		}
-		if(time == 5){
+		if(frames == 5){
 			bar4_pos.width = 557;
             bar4_pos.height = 32;
 		}
 		// No segment is set on frame 6; the fifth segment appears on frame 7.
-		if(time == 7){
+		if(frames == 7){
 			bar5_pos.width = 669;
             bar5_pos.height = 32;
 		}
